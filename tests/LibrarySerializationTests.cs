@@ -46,9 +46,9 @@ namespace CapstoneProjectAEReader.Entities.Tests
             DTO loaded = RoundTrip(library, null);
 
             Assert.Equal(library.Ebooks.Select(Of), loaded.Ebooks.Select(Of));
-            Assert.Equal(library.EbookGroup.Select(g => (g.Groupid, g.Groupname, g.Description)), loaded.EbookGroup.Select(g => (g.Groupid, g.Groupname, g.Description)));
+            Assert.Equal(library.EbookGroup.Select(Of), loaded.EbookGroup.Select(Of));
             Assert.Equal(library.Bookmark.Select(Of), loaded.Bookmark.Select(Of));
-            Assert.Equal(library.Note.Select(n => (n.NoteId, n.NoteContent, n.Description)), loaded.Note.Select(n => (n.NoteId, n.NoteContent, n.Description)));
+            Assert.Equal(library.Note.Select(Of), loaded.Note.Select(Of));
             Assert.Equal(library.NoteDetail.Select(Of), loaded.NoteDetail.Select(Of));
             // SettingDetail is saved field by field, so the max ids and recent reads that its
             // GetObjectData leaves out come back too.
@@ -108,9 +108,19 @@ namespace CapstoneProjectAEReader.Entities.Tests
                 e.ImportDate, e.CurrentPage, e.PageCount, e.Publisher, string.Join("|", e.Group));
         }
 
+        private static object Of(EbookGroup g)
+        {
+            return (g.Groupid, g.Groupname, g.Description);
+        }
+
         private static object Of(Bookmark b)
         {
             return (b.Bookmarkid, b.Bookid, b.Pagenumber, b.Description, b.Isparentbookmark, b.Noc, b.Parentid);
+        }
+
+        private static object Of(Note n)
+        {
+            return (n.NoteId, n.NoteContent, n.Description);
         }
 
         private static object Of(NoteDetail d)
