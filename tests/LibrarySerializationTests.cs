@@ -50,8 +50,8 @@ namespace CapstoneProjectAEReader.Entities.Tests
             Assert.Equal(library.Bookmark.Select(Of), loaded.Bookmark.Select(Of));
             Assert.Equal(library.Note.Select(Of), loaded.Note.Select(Of));
             Assert.Equal(library.NoteDetail.Select(Of), loaded.NoteDetail.Select(Of));
-            // SettingDetail is saved field by field, so the max ids and recent reads that its
-            // GetObjectData leaves out come back too.
+            // SettingDetail is saved field by field, so the max ids that its GetObjectData leaves
+            // out come back too.
             SettingDetail settings = loaded.SettingDetail;
             Assert.Equal((14, "Serif", "en", 2), (settings.FontSize, settings.SelectedFontType, settings.ApplicationLanguage, settings.ReadingMode));
             Assert.Equal((2, 3, 4), (settings.MaxEbookId, settings.MaxEbookGroupId, settings.MaxNoteId));
